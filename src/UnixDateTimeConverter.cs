@@ -29,6 +29,7 @@ namespace migrate_storm_stone
             // Integer division drops the milliseconds. For example, 1500 gives 1 second and −1500
             // gives −1.
             timestamp = timestamp / 1000; // 忽略毫秒，返回DateTime
+            timestamp += 28800; // 加上时区偏移 8 小时
             DateTime dt = new DateTime(1970, 1, 1);
             dt = dt.AddSeconds(timestamp);
             return dt;

@@ -70,8 +70,8 @@ namespace migrate_storm_stone.tests
 
             Assert.Equal(4, task.id);
             Assert.Equal("city", task.inputFields);
-            Assert.Equal(new DateTime(1970, 1, 2), task.statTime);
-            Assert.Equal((86400L - 28800) * 1000, (long)JObject.Parse(JsonConvert.SerializeObject(task))["statTime"]);
+            Assert.Equal(new DateTime(1970, 1, 2, 8, 0, 0), task.statTime);
+            Assert.Equal(86400000L, (long)JObject.Parse(JsonConvert.SerializeObject(task))["statTime"]);
             Assert.Equal(new[] { "Beijing", "Wuhan" }, new[] { results[0].key, results[1].key });
             Assert.Equal(new[] { 12, 3 }, new[] { results[0].value, results[1].value });
         }

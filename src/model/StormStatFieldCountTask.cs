@@ -16,8 +16,8 @@ namespace migrate_storm_stone.model
         public string outputResult { get; set; }
 
         /// <summary>
-        /// The wire format is Unix time in seconds, not ISO text, so a JSON number such as 0 maps
-        /// to 1970-01-01 UTC.
+        /// The wire format is Unix time in milliseconds, not ISO text, so a JSON number such as 0 maps
+        /// to 1970-01-01 08:00 (UTC+8).
         /// </summary>
         [JsonConverter(typeof(UnixDateTimeConverter))]
         public DateTime statTime { get; set; }
