@@ -43,25 +43,25 @@ namespace migrate_storm_stone
         /// <param name="serializer"></param>
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
-            long totalMilliseconds;
+            long totalSeconds;
 
             if (value is DateTime)
             {
                 var unixBaseTime = new DateTime(1970, 1, 1);
-                var temp = (DateTime)value - unixBaseTime;
+                var sinceEpoch = (DateTime)value - unixBaseTime;
                 // Dates before 1970 are written as 0 and are never shifted, so they never come out
                 // negative.
-                if (temp.TotalSeconds < 0)
+                if (sinceEpoch.TotalSeconds < 0)
                 {
-                    totalMilliseconds = 0;
+                    totalSeconds = 0;
                 }
                 else
                 {
-                    totalMilliseconds = (long)temp.TotalSeconds;
+                    totalSeconds = (long)sinceEpoch.TotalSeconds;
                     // 28800 is 8 × 3600. A date 8 hours past the epoch gives 28800 − 28800 = 0,
                     // which is written as 0 ms. Dates less than 8 hours past the epoch come out
                     // negative.
-                    totalMilliseconds -= 28800; // 减去时区偏移 8 小时 
+                    totalSeconds -= 28800; // 减去时区偏移 8 小时 
                 }
             }
             else
@@ -70,7 +70,7 @@ namespace migrate_storm_stone
             }
 
             // The value is whole seconds times 1000, so the milliseconds part is always 000.
-            writer.WriteValue(totalMilliseconds*1000);
+            writer.WriteValue(totalSeconds*1000);
         }
     }
 }
